@@ -1,0 +1,7 @@
+namespace App.Resources
+{
+	public interface IProvider<T>
+	{
+		T Resolve();
+	}
+}
