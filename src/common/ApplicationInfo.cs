@@ -52,8 +52,8 @@ namespace App.Resources {
                 LastInputInfo info = new LastInputInfo();
                 info.Size= LastInputInfo.StructSize;
                 info.LastInputTime = 0;
-                uint systemTime= unchecked((uint)Environment.TickCount);
                 if (User32Native.GetLastInputInfo(ref info)) {
+                    uint systemTime= unchecked((uint)Environment.TickCount);
                     uint lastInputTime = info.LastInputTime;
                     idleTime = systemTime - lastInputTime;
                 }

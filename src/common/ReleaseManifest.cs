@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
-using Workshell.Json;
+using Newtonsoft.Json;
 
 namespace App.Resources {
     public class ReleaseManifest {

@@ -50,7 +50,8 @@ namespace App.Resources {
         public object ExecuteTable(string commandText, ResultKind kind) { return Execute(CommandType.TableDirect, commandText, kind); }
 
         public object Execute(CommandType commandType, string commandText, ResultKind kind) {
-            using (SQLiteConnection connection= new SQLiteConnection(this.connectionString)) {
+            SQLiteConnection connection= new SQLiteConnection(this.connectionString);
+            using (kind == ResultKind.Reader ? null : connection) {    //    a reader closes its own connection
                 connection.Open();
                 using (SQLiteTransaction transaction= this.isTransacted ? connection.BeginTransaction() : null) {
                     try {
@@ -76,13 +77,14 @@ namespace App.Resources {
                         return result;
                     } catch {
                         if (transaction != null) transaction.Rollback();
+                        connection.Dispose();
                         throw;
                     }
                 }
             }
         }
 
-        private SQLiteDataReader ExecuteReader(SQLiteCommand command) { return (command.ExecuteReader(CommandBehavior.Default)); }
+        private SQLiteDataReader ExecuteReader(SQLiteCommand command) { return (command.ExecuteReader(CommandBehavior.CloseConnection)); }
         private object ExecuteNonQuery(SQLiteCommand command) { command.ExecuteNonQuery(); return null; }
         private object ExecuteDirect(SQLiteCommand command) { return (ExecuteScalar(command)); }
         private object ExecuteScalar(SQLiteCommand command) { return (command.ExecuteScalar()); }

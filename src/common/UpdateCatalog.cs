@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
-using Workshell.Json;
+using Newtonsoft.Json;
 
 namespace App.Resources {
     public class UpdateCatalog {
@@ -59,7 +59,7 @@ namespace App.Resources {
         }
 
         public UpdateInfo GetNewestUpdate(DateTime since) {
-            var ordered= this.AvailableUpdates.OrderByDescending(update => update.Published);
+            var ordered= this.AvailableUpdates.Where(update => update.Published > since).OrderByDescending(update => update.Published);
             if (ordered.Count() == 0) return null;
             var result= ordered.First();
             return result;

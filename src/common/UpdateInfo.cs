@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
-using Workshell.Json;
+using Newtonsoft.Json;
 
 namespace App.Resources {
     public class UpdateInfo {
