@@ -56,21 +56,21 @@ namespace App.Resources {
                 using (SQLiteTransaction transaction= this.isTransacted ? connection.BeginTransaction() : null) {
                     try {
                         object result= null;
-                        using (SQLiteCommand pc= new SQLiteCommand()) {
-                            pc.Connection= connection;
-                            pc.Transaction= transaction;
-                            pc.CommandTimeout= this.commandTimeout;
-                            pc.CommandType= commandType;
-                            pc.CommandText= commandText;
-                            foreach (SQLiteParameter pm in parameters) pc.Parameters.Add(pm);
+                        using (SQLiteCommand command= new SQLiteCommand()) {
+                            command.Connection= connection;
+                            command.Transaction= transaction;
+                            command.CommandTimeout= this.commandTimeout;
+                            command.CommandType= commandType;
+                            command.CommandText= commandText;
+                            foreach (SQLiteParameter parameter in parameters) command.Parameters.Add(parameter);
                             switch (kind) {
-                                case ResultKind.NonQuery: result= this.ExecuteNonQuery(pc); break;
-                                case ResultKind.DataSet: result= this.FillDataSet(pc); break;
-                                case ResultKind.Scalar: result= this.ExecuteScalar(pc); break;
-                                case ResultKind.Direct: result= this.ExecuteDirect(pc); break;
-                                case ResultKind.Reader: result= this.ExecuteReader(pc); break;
-                                case ResultKind.FirstTable: result= this.FillFirstTable(pc); break;
-                                case ResultKind.FirstRow: result= this.FillFirstRow(pc); break;
+                                case ResultKind.NonQuery: result= this.ExecuteNonQuery(command); break;
+                                case ResultKind.DataSet: result= this.FillDataSet(command); break;
+                                case ResultKind.Scalar: result= this.ExecuteScalar(command); break;
+                                case ResultKind.Direct: result= this.ExecuteDirect(command); break;
+                                case ResultKind.Reader: result= this.ExecuteReader(command); break;
+                                case ResultKind.FirstTable: result= this.FillFirstTable(command); break;
+                                case ResultKind.FirstRow: result= this.FillFirstRow(command); break;
                             }
                         }
                         if (transaction != null) transaction.Commit();
