@@ -83,11 +83,8 @@ namespace App.Resources {
             Assembly entryAssembly= Assembly.GetEntryAssembly();
             var assemblyName = AssemblyName.GetAssemblyName(entryAssembly.Location);
             shortVersion= String.Format(StringTable.GetString14(), assemblyName.Version.Major, assemblyName.Version.Minor, assemblyName.Version.Build);
-            string fullFormat= StringTable.GetString15();
-            fullVersion= String.Format(fullFormat, assemblyName.Version.Major, assemblyName.Version.Minor, assemblyName.Version.Build, assemblyName.Version.Revision);
-            Process prc= Process.GetCurrentProcess();
-            ProcessModule pm= prc.MainModule;
-            executablePath= pm.FileName;
+            fullVersion= String.Format(StringTable.GetString15(), assemblyName.Version.Major, assemblyName.Version.Minor, assemblyName.Version.Build, assemblyName.Version.Revision);
+            executablePath= Process.GetCurrentProcess().MainModule.FileName;
             executableDirectory= Path.GetDirectoryName(executablePath);
             commonDataFolder= Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
             commonDataFolder= Path.Combine(commonDataFolder, StringTable.GetString16());

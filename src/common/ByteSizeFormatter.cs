@@ -35,7 +35,7 @@ namespace App.Resources {
             } else {
                 suffix= StringTable.GetString7();
             }
-            string baseFormat= format.Substring(2);
+            string baseFormat= format.Substring(FormatPrefix.Length);
             if (string.IsNullOrEmpty(baseFormat))
                 baseFormat= StringTable.GetString8();
             return String.Format(StringTable.GetString9() + baseFormat + StringTable.GetString10(), size, suffix);
